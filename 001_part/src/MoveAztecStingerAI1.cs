@@ -1,0 +1,16 @@
+using UnityEngine;
+[System.Serializable]
+public class MoveAztecStingerAI1 : MonoBehaviour {
+	
+	public override void Start (){
+		// Runs once at start and moves 150 back along local z.
+		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING") != null)
+		
+		transform.Translate(0,0,-150);	
+		
+		
+		
+	}
+	
+	public override void Main() {}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+[System.Serializable]
+public class MoveAztecStingerAI2 : MonoBehaviour {
+	
+	public override void Start (){
+		// Sits 50 units further back than MoveAztecStingerAI1.
+		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING") != null)
+		
+		transform.Translate(0,0,-200);	
+		
+		
+		
+	}
+	
+	public override void Main() {}
+}

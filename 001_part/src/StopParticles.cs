@@ -1,0 +1,24 @@
+using UnityEngine;
+[System.Serializable]
+public class StopParticles : MonoBehaviour {
+	
+	public override void Start (){
+
+     // Deactivates this whole object on the listed older devices. Every other generation, unknown
+     // ones included, keeps the particles.
+     if(iPhoneSettings.generation == iPhoneGeneration.iPhone3GS)
+ 	      gameObject.active = false;
+          else if(iPhoneSettings.generation == iPhoneGeneration.iPhone4)
+		  gameObject.active = false;
+		  else if(iPhoneSettings.generation == iPhoneGeneration.iPodTouch4Gen)
+		  gameObject.active = false;
+		  else if(iPhoneSettings.generation == iPhoneGeneration.iPodTouch3Gen)
+		  gameObject.active = false;
+		  else if(iPhoneSettings.generation == iPhoneGeneration.iPad1Gen)
+		  gameObject.active = false;
+
+
+             
+	}
+		public override void Main() {}
+}

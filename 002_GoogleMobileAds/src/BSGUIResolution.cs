@@ -1,0 +1,65 @@
+using UnityEngine;
+
+[AddComponentMenu("Racer/BSGUI/Resolution Adaption/Non-Uniform Scale")]
+public class NonUniformScale : MonoBehaviour 
+{
+	public Vector2 axisScale = Vector2.one;
+	
+	public void Start()
+	{
+		
+		float h = (Camera.main.pixelWidth);
+		float w = (Camera.main.pixelHeight);
+		
+		// The long screen side is divided by the short side, so the aspect is the same in portrait
+		// and landscape; the values read from the camera just above are overwritten.
+		h = Mathf.Max(Screen.width, Screen.height);
+		w = Mathf.Min(Screen.width, Screen.height);
+		
+		float aspect = h / w;
+		
+		float m = TargetResolution.Resolution.y * aspect;
+		// e.g. a 1.5 aspect with a 640x960 target gives 960 / 640 + 0.19 = 1.69.
+		float n = m / TargetResolution.Resolution.x + 0.19f;
+		
+		Vector3 s = transform.localScale;
+		
+		// axisScale.x blends between the original x scale (0) and the computed one (1); y is left
+		// unchanged.
+		s.x = Mathf.Lerp(s.x, n, axisScale.x);
+		
+		transform.localScale = s;
+	}
+}
+
+[AddComponentMenu("Racer/BSGUI/Resolution Adaption/Reposition Horizontally")]
+public class RepositionHorizontally : MonoBehaviour 
+{
+	public void Start()
+	{
+		float resolution = (float)Screen.width / (float)Screen.height;
+		float sampleResolution = TargetResolution.Resolution.y * resolution;
+		float multiplier = sampleResolution / TargetResolution.Resolution.x + 0.155f;
+		
+		float center = TargetResolution.Resolution.x * 0.5f;
+		// The x distance from the target centre is scaled, so objects at the centre do not move.
+		float dist = transform.localPosition.x - center;
+		float scale = dist * multiplier;
+		Vector3 lp = transform.localPosition;
+		lp.x = center + scale;
+		transform.localPosition = lp;
+	}
+}
+
+[AddComponentMenu("Racer/BSGUI/Resolution Adaption/Uniform Scale")]
+public class UniformScale : MonoBehaviour 
+{
+	public void Start()
+	{
+		float resolution = (float)Screen.width / (float)Screen.height;
+		float targetRes = TargetResolution.AspectRatio;
+		// The scale is 1 when the screen aspect equals the target aspect.
+		float scale = resolution / targetRes;
+		transform.localScale = Vector3.one * scale;
+	}
+}
