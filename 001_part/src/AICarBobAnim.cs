@@ -4,7 +4,7 @@ using System.Collections;
 public class AICarBobAnim : MonoBehaviour {
 	
 	
-    public override IEnumerator  Start (){
+    public virtual IEnumerator  Start (){
     
      // Stops the auto-played clip, so bobbing begins only after 15 seconds.
      animation.Stop();
@@ -12,5 +12,5 @@ public class AICarBobAnim : MonoBehaviour {
      animation.Play("CarBob");
 
 }
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -6,17 +6,17 @@ public class GRAVITY2 : MonoBehaviour {
     /// Physics.gravity is global. Any entering collider makes every body fall ten times harder, -20
     /// to -200.
     /// </summary>
-    public override void OnTriggerEnter (Collider other   ){
+    public virtual void OnTriggerEnter (Collider other   ){
 			Physics.gravity = new Vector3(0, -200, 0); 
 	}
 	
 	
-	   public override void OnTriggerExit (Collider other ){
+	   public virtual void OnTriggerExit (Collider other ){
 	   
 	    Physics.gravity = new Vector3(0, -20, 0);
 	}
 
 	
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -11,7 +11,7 @@ public class MoveAICarOnStart : MonoBehaviour {
 	/// Only the first track object found decides the move. The 4.6 second wait is the same delay
 	/// StopPlayerRotationOnStart uses before freezing rotation.
 	/// </summary>
-	public override IEnumerator  Start (){
+	public virtual IEnumerator  Start (){
 		
 		if (GameObject.Find("Speedway collider ground") != null)
 		  { 
@@ -96,5 +96,5 @@ public class MoveAICarOnStart : MonoBehaviour {
 }
 
     
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class MoveAztecStingerAI1 : MonoBehaviour {
 	
-	public override void Start (){
+	public virtual void Start (){
 		// Runs once at start and moves 150 back along local z.
 		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING") != null)
 		
@@ -12,5 +12,5 @@ public class MoveAztecStingerAI1 : MonoBehaviour {
 		
 	}
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

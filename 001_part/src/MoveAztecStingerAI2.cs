@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class MoveAztecStingerAI2 : MonoBehaviour {
 	
-	public override void Start (){
+	public virtual void Start (){
 		// Sits 50 units further back than MoveAztecStingerAI1.
 		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING") != null)
 		
@@ -12,5 +12,5 @@ public class MoveAztecStingerAI2 : MonoBehaviour {
 		
 	}
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class MoveMenuItemsIpad : MonoBehaviour {
 	
-	public override void Start (){
+	public virtual void Start (){
 	// Every iPad generation, including unknown ones, gets the same leftward shift. Other devices
 	// keep their scene position.
 	if(iPhoneSettings.generation == iPhoneGeneration.iPad1Gen)
@@ -15,5 +15,5 @@ public class MoveMenuItemsIpad : MonoBehaviour {
 			transform.Translate(-6.722f, 0 ,0);
 	}
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class MovePauseResetIf15AI : MonoBehaviour {
 	
 	
-    public override void Awake (){
+    public virtual void Awake (){
 		if(GameObject.Find("career1") )
 		{
 		transform.Translate(-85,0,0);	
@@ -15,5 +15,5 @@ public class MovePauseResetIf15AI : MonoBehaviour {
 		
 	}
 	
-		public override void Main() {}
+		public virtual void Main() {}
 }

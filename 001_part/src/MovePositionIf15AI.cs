@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class MovePositionIf15AI : MonoBehaviour {
 
-    public override void Awake (){
+    public virtual void Awake (){
 		if(GameObject.Find("career1") )
 		{
 		transform.Translate(-40,0,0);	
@@ -14,5 +14,5 @@ public class MovePositionIf15AI : MonoBehaviour {
 		
 	}
 	
-		public override void Main() {}
+		public virtual void Main() {}
 }

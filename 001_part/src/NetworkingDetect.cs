@@ -4,9 +4,9 @@ public class NetworkingDetect : MonoBehaviour {
 /// <summary>
 /// Only writes a log line at start and changes no state.
 /// </summary>
-public override void Start (){
+public virtual void Start (){
         print("NETWORKING ACTIVE");
 			}
 			
-				public override void Main() {}
+				public virtual void Main() {}
 }

@@ -4,7 +4,7 @@ using System.Collections;
 public class PlayerCarBob : MonoBehaviour {
 	
 	
-    public override IEnumerator  Start (){
+    public virtual IEnumerator  Start (){
     
      // Stops the auto-played clip, so bobbing begins only after 10 seconds.
      animation.Stop();
@@ -12,5 +12,5 @@ public class PlayerCarBob : MonoBehaviour {
      animation.Play("PlayerCarBob");
 
 }
-	public override void Main() {}
+	public virtual void Main() {}
 }

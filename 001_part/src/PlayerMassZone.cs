@@ -2,20 +2,20 @@ using UnityEngine;
 [System.Serializable]
 public class PlayerMassZone : MonoBehaviour {
 	
-		public override void Start (){
+		public virtual void Start (){
 		  rigidbody.mass = 1500;
 		}
 		
 			/// <summary>
 			/// Entering raises mass by half, from 1500 to 2250. Leaving any MassZone restores 1500.
 			/// </summary>
-			public override void OnTriggerEnter ( Collider MassZone  ){{
+			public virtual void OnTriggerEnter ( Collider MassZone  ){{
 		
 		  if (MassZone.tag == "MassZone"){
 		   rigidbody.mass = 2250;
 		}}}
 		
-		    public override void OnTriggerExit ( Collider MassZone  ){{
+		    public virtual void OnTriggerExit ( Collider MassZone  ){{
 		
 		   if (MassZone.tag == "MassZone"){
 		   rigidbody.mass = 1500;
@@ -27,5 +27,5 @@ public class PlayerMassZone : MonoBehaviour {
 
 	
 	
-		public override void Main() {}
+		public virtual void Main() {}
 }

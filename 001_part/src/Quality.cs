@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class Quality : MonoBehaviour {
 	
-	public override void Start (){
+	public virtual void Start (){
 	// The 3GS and third-generation iPod get Fastest, the OS X editor gets Fantastic, and
 	// everything else gets Fast. The first match wins.
 	if(iPhoneSettings.generation == iPhoneGeneration.iPhone3GS)
@@ -24,5 +24,5 @@ if(Application.platform == RuntimePlatform.OSXEditor){
 }
 	}
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

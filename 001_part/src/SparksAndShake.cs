@@ -7,7 +7,7 @@ public class SparksAndShake : MonoBehaviour {
 	public  GameObject spark;
 
 	
-public override IEnumerator  Start(){
+public virtual IEnumerator  Start(){
 
   yield return new WaitForSeconds(1);
           // Replaces any Inspector value with the hud-tagged object one second after start.
@@ -16,7 +16,7 @@ public override IEnumerator  Start(){
 }
 	
 	
-	   public override void OnCollisionEnter( Collision other ){
+	   public virtual void OnCollisionEnter( Collision other ){
 	   
 	  
            // if your not touching your self
@@ -39,5 +39,5 @@ public override IEnumerator  Start(){
        }
 }
 	
-		public override void Main() {}
+		public virtual void Main() {}
 }

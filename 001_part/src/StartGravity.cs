@@ -3,12 +3,12 @@ using System.Collections;
 [System.Serializable]
 public class StartGravity : MonoBehaviour {
 	
-    public override IEnumerator  Start (){
+    public virtual IEnumerator  Start (){
 
 	 // One second in, gravity becomes -20, the value GRAVITY2 restores on exit.
 	 yield return   new  WaitForSeconds(1);
 	Physics.gravity = new Vector3(0, -20, 0);
 	}
 
-	public override void Main() {}
+	public virtual void Main() {}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class StopParticles : MonoBehaviour {
 	
-	public override void Start (){
+	public virtual void Start (){
 
      // Deactivates this whole object on the listed older devices. Every other generation, unknown
      // ones included, keeps the particles.
@@ -20,5 +20,5 @@ public class StopParticles : MonoBehaviour {
 
              
 	}
-		public override void Main() {}
+		public virtual void Main() {}
 }

@@ -4,7 +4,7 @@ using System.Collections;
 public class StopPlayerRotationOnStart : MonoBehaviour {
 	
 	
-    public override IEnumerator  Start (){
+    public virtual IEnumerator  Start (){
 
 	 // Rotation stays frozen from 4.6 to 7.3 seconds after start, then is released.
 	 yield return  new  WaitForSeconds(4.6f);
@@ -13,5 +13,5 @@ public class StopPlayerRotationOnStart : MonoBehaviour {
 			rigidbody.freezeRotation = false;
 	
 	}
-		public override void Main() {}
+		public virtual void Main() {}
 }

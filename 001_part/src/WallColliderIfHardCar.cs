@@ -3,7 +3,7 @@ using System.Collections;
 [System.Serializable]
 public class WallColliderIfHardCar : MonoBehaviour {
 	
-public override IEnumerator  Start (){
+public virtual IEnumerator  Start (){
     
     // After 3 seconds, friction rises only when a dukes object exists.
     yield return  new WaitForSeconds(3);
@@ -18,5 +18,5 @@ public override IEnumerator  Start (){
 		print("something");
 }	
 	
-	public override void Main() {}
+	public virtual void Main() {}
 }

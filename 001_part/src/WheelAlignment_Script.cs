@@ -8,7 +8,7 @@ private  float RotationValue;
 public  GameObject SlipPrefab;
  
 
-public override void Update (){
+public virtual void Update (){
  
 RaycastHit Hit;
 // Ray length is suspension plus radius. A hit puts the wheel one radius above ground, otherwise it
@@ -33,5 +33,5 @@ CorrespondingCollider.GetGroundHit(out hit);
 if(!(Mathf.Abs(hit.sidewaysSlip) <= 2) && SlipPrefab) Instantiate(SlipPrefab,hit.point,Quaternion.identity);
  
 }
-	public override void Main() {}
+	public virtual void Main() {}
 }

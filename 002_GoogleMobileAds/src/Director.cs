@@ -126,8 +126,8 @@ public class Director : MonoBehaviour
 		list.Clear();
 		int thisIndex = racers.FindIndex(cache => cache.car == thisCar);
 		float minDistance = racers[thisIndex].cache.normalisedDistanceAlong - 25.0f;
-		// Starts one place back, wrapping to the last racer when this car is first.
-		thisIndex = (thisIndex > 0) ? thisIndex-1 : racers.Count - 1;
+		// Starts one place back, or at this car when it is first.
+		thisIndex = (thisIndex > 0) ? thisIndex-1 : 0;
 		
 		float maxDistance = minDistance + distance;
 
@@ -143,6 +143,7 @@ public class Director : MonoBehaviour
 			// The part of the window beyond the path length is checked from the front of the
 			// sorted list.
 			maxDistance -= td.path.Length;
+			minDistance -= td.path.Length;
 			thisIndex = 0;
 			Racer.TrackCache item = racers[thisIndex];
 			while(thisIndex < racers.Count && item.cache.normalisedDistanceAlong <= maxDistance)

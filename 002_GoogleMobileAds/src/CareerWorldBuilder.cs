@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds a career race; TrackName is the screen that the loading screen was asked for.
+/// </summary>
+[AddComponentMenu("Racer/Career/World Builder")]
+public class CareerWorldBuilder : MonoBehaviour
+{
+	static CareerWorldBuilder instance = null;
+	public static CareerWorldBuilder Instance { get { return instance; } }
+	
+	public string TrackName { get; private set; }
+	
+	public void Awake()
+	{
+		if(instance == null)
+		{
+			instance = this;
+		}
+		TrackName = LoadingScreen.Instance.screen;
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds a single player race from the SinglePlayerTracker's settings: the laps, one AI per
+/// racer allocated from the Director's pool, then hides the loading screen.
+/// </summary>
+[AddComponentMenu("Racer/Single Player/World Builder")]
+public class SingleWorldBuilder : MonoBehaviour
+{
+	static SingleWorldBuilder instance = null;
+	public static SingleWorldBuilder Instance { get { return instance; } }
+	
+	public string TrackName { get; private set; }
+	
+	public void Awake()
+	{
+		if(instance == null)
+		{
+			instance = this;
+		}
+		TrackName = LoadingScreen.Instance.screen;
+	}
+	
+	public void Start()
+	{
+		SinglePlayerTracker tracker = SinglePlayerTracker.Instance;
+		TrackData.Instance.laps = tracker.Laps;
+		for(int i = 0; i < tracker.TotalAI; i++)
+			Director.Instance.Allocate(tracker.TotalAI);
+		LoadingScreen.Instance.HideNow();
+	}
+}
