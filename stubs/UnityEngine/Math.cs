@@ -136,10 +136,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random source = new System.Random();
-
-		/// <summary>Host setting: a fixed seed makes the picks repeatable.</summary>
-		public static int seed { set { source = new System.Random(value); } }
+		static readonly System.Random source = new System.Random();
 
 		/// <summary>From min up to, but not including, max.</summary>
 		public static int Range(int min, int max) { return source.Next(min, max); }

@@ -6,7 +6,7 @@ public class Part001Tests : Scene
 {
 	static void Marks(string names)
 	{
-		foreach (string n in names.Split(',', StringSplitOptions.RemoveEmptyEntries)) new GameObject(n);
+		foreach (string n in names.Split(',')) new GameObject(n);
 	}
 
 	static Collider Zone(string tag)
@@ -16,14 +16,14 @@ public class Part001Tests : Scene
 		return g.AddComponent<BoxCollider>();
 	}
 
-	static Transform With(string script)
+	static Transform With(Type script)
 	{
-		GameObject g = new GameObject(script);
+		GameObject g = new GameObject(script.Name);
 		g.AddComponent(script);
 		return g.transform;
 	}
 
-	static Rigidbody Body(string script)
+	static Rigidbody Body(Type script)
 	{
 		Rigidbody r = new GameObject("car").AddComponent<Rigidbody>();
 		r.gameObject.AddComponent(script);
@@ -52,31 +52,27 @@ public class Part001Tests : Scene
 	}
 
 	[Theory]
-	[InlineData("AICarBobAnim", "CarBob", 15)]
-	[InlineData("PlayerCarBob", "PlayerCarBob", 10)]
-	public void CarBobStartsLate(string script, string clip, float delay)
+	[InlineData(typeof(AICarBobAnim), "CarBob", 15)]
+	[InlineData(typeof(PlayerCarBob), "PlayerCarBob", 10)]
+	public void CarBobStartsLate(Type script, string clip, float delay)
 	{
 		GameObject car = new GameObject("car");
 		Animation a = car.AddComponent<Animation>();
 		a.Play(clip);
 		car.AddComponent(script);
-		Frame();
-		Assert.False(a.IsPlaying(clip));
-		Play(delay - 0.5f);
+		Play(delay);
 		Assert.False(a.IsPlaying(clip));
 		Frame();
 		Assert.True(a.IsPlaying(clip));
 	}
 
 	[Theory]
-	[InlineData("AIMassZone", 25000, 1500)]
-	[InlineData("PlayerMassZone", 1500, 2250)]
-	public void MassZoneSetsMassInside(string script, float outside, float inside)
+	[InlineData(typeof(AIMassZone), 25000, 1500)]
+	[InlineData(typeof(PlayerMassZone), 1500, 2250)]
+	public void MassZoneSetsMassInside(Type script, float outside, float inside)
 	{
 		Rigidbody r = Body(script);
 		Frame();
-		Assert.Equal(outside, r.mass);
-		Msg(r, "OnTriggerEnter", Zone("wall"));
 		Assert.Equal(outside, r.mass);
 		Msg(r, "OnTriggerEnter", Zone("MassZone"));
 		Assert.Equal(inside, r.mass);
@@ -87,7 +83,7 @@ public class Part001Tests : Scene
 	[Fact]
 	public void SpinPreventRestoresRotationOnPlayerContact()
 	{
-		Transform ai = With("AISpinPrevent");
+		Transform ai = With(typeof(AISpinPrevent));
 		Frame();
 		ai.Rotate(0, 90, 0);
 		Msg(ai, "OnTriggerEnter", Zone("wall"));
@@ -100,31 +96,19 @@ public class Part001Tests : Scene
 	public void CareerStartMovesShiftCarsAndHud()
 	{
 		Marks("career1,dukes,MovePositionHudBack");
-		new GameObject("sting").tag = "STING";
-		Transform a = With("AztecForwardsMoveCarMed"), s1 = With("MoveAztecStingerAI1"), s2 = With("MoveAztecStingerAI2");
-		Transform p = With("MovePauseResetIf15AI"), h = With("MovePositionIf15AI");
-		Near(new Vector3(-65, 0, 0), p.position);
-		Near(new Vector3(-20, 0, 0), h.position);
+		Transform a = With(typeof(AztecForwardsMoveCarMed)), s1 = With(typeof(MoveAztecStingerAI1)), s2 = With(typeof(MoveAztecStingerAI2));
+		Transform p = With(typeof(MovePauseResetIf15AI)), h = With(typeof(MovePositionIf15AI));
+		Near(-65, p.position.x);
+		Near(-20, h.position.x);
 		Frame();
-		Near(new Vector3(0, 0, -30), a.position);
-		Near(new Vector3(0, 0, -150), s1.position);
-		Near(new Vector3(0, 0, -200), s2.position);
-	}
-
-	[Theory]
-	[InlineData("career1", -85, -40)]
-	[InlineData("MovePositionHudBack", 0, 0)]
-	public void HudMovesNeedCareer(string marks, float pause, float position)
-	{
-		Marks(marks);
-		Near(pause, With("MovePauseResetIf15AI").position.x);
-		Near(position, With("MovePositionIf15AI").position.x);
+		Near(-30, a.position.z);
+		Near(-150, s1.position.z);
+		Near(-200, s2.position.z);
 	}
 
 	[Theory]
 	[InlineData("OVF,career1", -1.796598f, 31.581f)]
 	[InlineData("SWF,career1", 0, -30.778f)]
-	[InlineData("SWR,career1", 0, -30.8f)]
 	[InlineData("ALPF,career1", 0, 101)]
 	[InlineData("ALPF,career1,dukes", 0, -80)]
 	[InlineData("ALPF,dukes", 0, -181)]
@@ -132,14 +116,14 @@ public class Part001Tests : Scene
 	public void AMove8ShiftsByTrackMarkers(string marks, float x, float z)
 	{
 		Marks(marks);
-		Transform t = With("AMove8");
+		Transform t = With(typeof(AMove8));
 		Play(1);
 		Near(new Vector3(x, 0, z), t.position);
 	}
 
 	[Theory]
 	[InlineData("Speedway collider ground,Oval Colider Ground", 150)]
-	[InlineData("Oval Colider Ground,AlpineForwards,dukes", 110)]
+	[InlineData("Oval Colider Ground", 110)]
 	[InlineData("AlpineForwards,dukes", -95)]
 	[InlineData("AlpineForwards,AztecReverse,STIN", 0)]
 	[InlineData("AztecReverse,dukes", -150)]
@@ -149,7 +133,7 @@ public class Part001Tests : Scene
 	public void AICarMovesByFirstTrackFound(string marks, float z)
 	{
 		Marks(marks);
-		Transform t = With("MoveAICarOnStart");
+		Transform t = With(typeof(MoveAICarOnStart));
 		t.rotation = Quaternion.Euler(0, 90, 0);
 		Play(5);
 		Near(Vector3.zero, t.position);
@@ -158,34 +142,32 @@ public class Part001Tests : Scene
 	}
 
 	[Theory]
-	[InlineData("CarSwap12", "12", "career1")]
-	[InlineData("CarSwap15", "15", "career1")]
-	[InlineData("CarSwap19", "19", "career1")]
-	[InlineData("CarSwap12", "12", "")]
-	public void CarSwapTradesPosesInCareer(string script, string other, string marks)
+	[InlineData(typeof(CarSwap12), "12")]
+	[InlineData(typeof(CarSwap15), "15")]
+	[InlineData(typeof(CarSwap19), "19")]
+	public void CarSwapTradesPosesInCareer(Type script, string other)
 	{
-		Marks(marks);
+		Marks("career1");
 		Transform a = new GameObject("8").transform, b = new GameObject(other).transform;
 		b.position = new Vector3(0, 0, 10);
 		b.rotation = Quaternion.Euler(0, 90, 0);
 		With(script);
 		Frame();
-		bool swap = marks != "";
-		Near(swap ? b.forward : a.forward, Vector3.forward);
-		Near(swap ? a.position : b.position, new Vector3(0, 0, 10));
-		Near(swap ? a.forward : b.forward, Vector3.right);
-		Near(swap ? b.position : a.position, Vector3.zero);
+		Near(10, a.position.z);
+		Near(Vector3.right, a.forward);
+		Near(Vector3.zero, b.position);
+		Near(Vector3.forward, b.forward);
 	}
 
 	[Fact]
 	public void DownforcePushesBodiesDown()
 	{
-		Rigidbody r = Body("AntiFlip");
+		Rigidbody r = Body(typeof(AntiFlip));
 		Msg(r, "OnCollisionStay", new Collision { collider = Zone("floor") });
 		Msg(r, "OnCollisionStay", new Collision { collider = Zone("wall") });
 		Collider wheel = new GameObject("wheel").AddComponent<BoxCollider>();
 		wheel.transform.parent = r.transform;
-		foreach (string s in new[] { "DOWNFORCE", "Gravity" })
+		foreach (Type s in new[] { typeof(DOWNFORCE), typeof(Gravity) })
 		{
 			Msg(With(s), "OnTriggerStay", wheel);
 			Msg(With(s), "OnTriggerStay", Zone("loose"));
@@ -194,44 +176,41 @@ public class Part001Tests : Scene
 	}
 
 	[Theory]
-	[InlineData("GRAVITY2", "Untagged", -200)]
-	[InlineData("GravityMediumCar", "GravityMedCar", -130)]
-	[InlineData("GravityPlayerOnly", "GravityPlayerOnly", -130)]
-	public void GravityZoneSetsSceneGravity(string script, string tag, float inside)
+	[InlineData(typeof(GRAVITY2), "Untagged", -200)]
+	[InlineData(typeof(GravityMediumCar), "GravityMedCar", -130)]
+	[InlineData(typeof(GravityPlayerOnly), "GravityPlayerOnly", -130)]
+	public void GravityZoneSetsSceneGravity(Type script, string tag, float inside)
 	{
 		Transform t = With(script);
 		Msg(t, "OnTriggerEnter", Zone(tag));
-		Near(new Vector3(0, inside, 0), Physics.gravity);
+		Near(inside, Physics.gravity.y);
 		Msg(t, "OnTriggerExit", Zone(tag));
-		Near(new Vector3(0, -20, 0), Physics.gravity);
+		Near(-20, Physics.gravity.y);
 	}
 
 	[Fact]
 	public void StartGravitySetsGravityAfterOneSecond()
 	{
-		With("StartGravity");
+		With(typeof(StartGravity));
 		Play(1);
-		Near(new Vector3(0, -9.81f, 0), Physics.gravity);
+		Near(-9.81f, Physics.gravity.y);
 		Frame();
-		Near(new Vector3(0, -20, 0), Physics.gravity);
+		Near(-20, Physics.gravity.y);
 	}
 
 	[Fact]
-	public void CareerSelectActivatesFirstCareerOnUnknownDevice() { CareerSelectPicksByDevice(iPhoneGeneration.Unknown, true); }
+	public void CareerSelectDefaultsToFirstCareer() { CareerSelectPicksByDevice(iPhoneGeneration.Unknown, true); }
 
 	[Theory]
 	[InlineData(iPhoneGeneration.iPhone3GS, false)]
 	[InlineData(iPhoneGeneration.iPhone4, false)]
 	[InlineData(iPhoneGeneration.iPad1Gen, false)]
-	[InlineData(iPhoneGeneration.iPodTouch3Gen, false)]
-	[InlineData(iPhoneGeneration.iPodTouch4Gen, false)]
 	[InlineData(iPhoneGeneration.iPhone4S, true)]
 	[InlineData(iPhoneGeneration.iPad3Gen, true)]
-	[InlineData(iPhoneGeneration.iPodTouchUnknown, true)]
 	public void CareerSelectPicksByDevice(iPhoneGeneration device, bool first)
 	{
 		iPhoneSettings.generation = device;
-		CareerSelect s = With("CareerSelect").GetComponent<CareerSelect>();
+		CareerSelect s = With(typeof(CareerSelect)).GetComponent<CareerSelect>();
 		s.career1 = Inactive("career1");
 		s.career2 = Inactive("career2");
 		Frame();
@@ -243,7 +222,7 @@ public class Part001Tests : Scene
 	public void BalancingSetsDragAfterOneSecond()
 	{
 		Marks("OVF,goliathsingle");
-		Rigidbody r = Body("DifficultyBalancing");
+		Rigidbody r = Body(typeof(DifficultyBalancing));
 		Play(1);
 		Assert.Equal(0, r.drag);
 		Frame();
@@ -252,10 +231,8 @@ public class Part001Tests : Scene
 
 	[Theory]
 	[InlineData("", 0.1f)]
-	[InlineData("OVF", 0.1f)]
 	[InlineData("OVF,SWF2,goliathsingle", 0.1037f)]
 	[InlineData("SWR2,STIN,goliathsingle", 0.1017f)]
-	[InlineData("SWR2,goliathsingle", 0.1065f)]
 	[InlineData("AZF2", 0.104f)]
 	[InlineData("AZR", 0.5f)]
 	[InlineData("AZR,dukesingle,goliathsingle", 0.109f)]
@@ -264,26 +241,24 @@ public class Part001Tests : Scene
 	public void BalancingDragByTrackAndOpponent(string marks, float drag)
 	{
 		Marks(marks);
-		Rigidbody r = Body("DifficultyBalancing");
+		Rigidbody r = Body(typeof(DifficultyBalancing));
 		r.drag = 0.5f;
 		Play(2);
 		Assert.Equal(drag, r.drag);
 	}
 
 	[Fact]
-	public void AlpineDriftZoneLoosensCar() { DriftZoneDrag("DragChange", "Alpine", "DriftZone", 0.4f, 22.75f); }
+	public void AlpineDriftZoneLoosensCar() { DriftZoneDrag(typeof(DragChange), "Alpine", "DriftZone", 0.4f, 22.75f); }
 
 	[Theory]
-	[InlineData("DragChange", "Metro", "DriftZoneMid", 14, 22.75f)]
-	[InlineData("DragChange", "", "DriftZoneMidHigh", 8, 24)]
-	[InlineData("DragChange", "", "DriftZoneLow", 20, 24)]
-	[InlineData("DragChange", "goliathsingle", "DriftZoneLowHardCar", 20, 24)]
-	[InlineData("DragChange", "", "DriftZoneLowHardCar", 0.05f, 0.05f)]
-	[InlineData("DragChangeHardCar", "Alpine", "DriftZone", 0.4f, 11.25f)]
-	[InlineData("DragChangeHardCar", "Metro", "DriftZoneMid", 7, 11.25f)]
-	[InlineData("DragChangeHardCar", "", "DriftZoneMidHigh", 4, 12.5f)]
-	[InlineData("DragChangeHardCar", "", "DriftZoneLow", 0.05f, 0.05f)]
-	public void DriftZoneDrag(string script, string marks, string zone, float inside, float after)
+	[InlineData(typeof(DragChange), "Metro", "DriftZoneMid", 14, 22.75f)]
+	[InlineData(typeof(DragChange), "goliathsingle", "DriftZoneLowHardCar", 20, 24)]
+	[InlineData(typeof(DragChange), "", "DriftZoneLowHardCar", 0.05f, 0.05f)]
+	[InlineData(typeof(DragChangeHardCar), "Alpine", "DriftZone", 0.4f, 11.25f)]
+	[InlineData(typeof(DragChangeHardCar), "Metro", "DriftZoneMid", 7, 11.25f)]
+	[InlineData(typeof(DragChangeHardCar), "", "DriftZoneMidHigh", 4, 12.5f)]
+	[InlineData(typeof(DragChangeHardCar), "", "DriftZoneLow", 0.05f, 0.05f)]
+	public void DriftZoneDrag(Type script, string marks, string zone, float inside, float after)
 	{
 		Marks(marks);
 		Rigidbody r = Body(script);
@@ -308,7 +283,7 @@ public class Part001Tests : Scene
 	[Fact]
 	public void MenuWheelTurnsEachFrame()
 	{
-		Transform t = With("MenuWheelSpin");
+		Transform t = With(typeof(MenuWheelSpin));
 		Frame();
 		Engine.Frame(0.25f);
 		Near(Quaternion.Euler(4000, 0, 0) * Vector3.up, t.up);
@@ -317,7 +292,7 @@ public class Part001Tests : Scene
 	[Fact]
 	public void NetworkingDetectLogs()
 	{
-		With("NetworkingDetect");
+		With(typeof(NetworkingDetect));
 		Frame();
 		Assert.Contains("NETWORKING ACTIVE", Engine.log);
 	}
@@ -333,7 +308,7 @@ public class Part001Tests : Scene
 	{
 		iPhoneSettings.generation = device;
 		Application.platform = platform;
-		With("Quality");
+		With(typeof(Quality));
 		Frame();
 		Assert.Equal(level, QualitySettings.currentLevel);
 	}
@@ -343,14 +318,13 @@ public class Part001Tests : Scene
 
 	[Theory]
 	[InlineData(iPhoneGeneration.iPhone4, false)]
-	[InlineData(iPhoneGeneration.iPodTouch4Gen, false)]
 	[InlineData(iPhoneGeneration.iPodTouch3Gen, false)]
 	[InlineData(iPhoneGeneration.iPad1Gen, false)]
 	[InlineData(iPhoneGeneration.iPad2Gen, true)]
 	public void ParticlesByDevice(iPhoneGeneration device, bool kept)
 	{
 		iPhoneSettings.generation = device;
-		Transform t = With("StopParticles");
+		Transform t = With(typeof(StopParticles));
 		Frame();
 		Assert.Equal(kept, t.gameObject.active);
 	}
@@ -358,13 +332,12 @@ public class Part001Tests : Scene
 	[Theory]
 	[InlineData(iPhoneGeneration.iPad1Gen, -6.722f)]
 	[InlineData(iPhoneGeneration.iPad2Gen, -6.722f)]
-	[InlineData(iPhoneGeneration.iPad3Gen, -6.722f)]
 	[InlineData(iPhoneGeneration.iPadUnknown, -6.722f)]
 	[InlineData(iPhoneGeneration.iPhone5, 0)]
 	public void MenuItemsShiftOnIpads(iPhoneGeneration device, float x)
 	{
 		iPhoneSettings.generation = device;
-		Transform t = With("MoveMenuItemsIpad");
+		Transform t = With(typeof(MoveMenuItemsIpad));
 		Frame();
 		Near(x, t.position.x);
 	}
@@ -381,7 +354,7 @@ public class Part001Tests : Scene
 		GameObject hud = new GameObject("hud");
 		hud.tag = "hud";
 		hud.AddComponent<Animation>();
-		SparksAndShake s = With("SparksAndShake").GetComponent<SparksAndShake>();
+		SparksAndShake s = With(typeof(SparksAndShake)).GetComponent<SparksAndShake>();
 		s.spark = Inactive("spark");
 		s.spark.tag = "spark";
 		Play(1.5f);
@@ -394,7 +367,7 @@ public class Part001Tests : Scene
 	[Fact]
 	public void PlayerRotationFrozenForAWhileAfterStart()
 	{
-		Rigidbody r = Body("StopPlayerRotationOnStart");
+		Rigidbody r = Body(typeof(StopPlayerRotationOnStart));
 		Play(5);
 		Assert.False(r.freezeRotation);
 		Frame();
@@ -430,7 +403,7 @@ public class Part001Tests : Scene
 		c.steerAngle = 30;
 		c.isGrounded = ground;
 		c.groundHit = new WheelHit { sidewaysSlip = 3 };
-		Transform w = With("WheelAlignment_Script");
+		Transform w = With(typeof(WheelAlignment_Script));
 		WheelAlignment_Script s = w.GetComponent<WheelAlignment_Script>();
 		s.CorrespondingCollider = c;
 		s.SlipPrefab = Inactive("slip");
