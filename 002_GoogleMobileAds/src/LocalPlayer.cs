@@ -6,7 +6,7 @@ public class LocalPlayer : MonoBehaviour
     static LocalPlayer instance = null;
     public static LocalPlayer Instance {get { return instance; } }
     
-    int carID;
+    int carID = -1;
     public int CarID { get { return carID; } }
 
     public void Awake()
