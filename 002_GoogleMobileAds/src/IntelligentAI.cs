@@ -47,8 +47,8 @@ public class IntelligentAI : BaseAI
 		// 0.44704 converts mph to metres per second.
 		float speed = targetSpeedMPH * 0.44704f * car.Acceleration;
 		distanceAlong += speed * Time.deltaTime;
-		Vector3 ahead = track.PositionAtDistanceAlong(distanceAlong + 1, ref cache);
 		transform.position = track.PositionAtDistanceAlong(distanceAlong, ref cache);
+		Vector3 ahead = track.PositionAtDistanceAlong(distanceAlong + 1, ref cache);
 		transform.rotation = Quaternion.LookRotation(ahead - transform.position, Vector3.up);
 		car.rigidbody.velocity = transform.forward * speed;
 	}
