@@ -23,9 +23,13 @@ static class Program
 		screen.view.active = false;
 		loading.active = true;
 		new GameObject("Single Player").AddComponent<SinglePlayerTracker>();
+		GameObject menuCamera = new GameObject("Menu Camera");
+		menuCamera.tag = "MainCamera";
+		menuCamera.AddComponent<Camera>();
 
 		GameObject button = new GameObject("Quick Play");
 		button.active = false;
+		button.AddComponent<BoxCollider>();
 		QuickPlayOnButtonAction quickPlay = button.AddComponent<QuickPlayOnButtonAction>();
 		quickPlay.trackIds = new int[] { 0, 1, 2 };
 		quickPlay.trackNames = trackNames;
@@ -34,6 +38,7 @@ static class Program
 		Engine.Frame(0.05f);
 		button.SendMessage("OnMouseUp");
 		button.active = false;
+		menuCamera.active = false;
 
 		SinglePlayerTracker tracker = SinglePlayerTracker.Instance;
 		Console.WriteLine("Level loaded: " + Application.loadedLevelName + ", track " + tracker.Track + " (" + screen.screen

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds a career race; TrackName is the screen that the loading screen was asked for.
+/// Builds a career race; TrackName is the screen that the loading screen was asked for. It hides
+/// the loading screen once the race is built.
 /// </summary>
 [AddComponentMenu("Racer/Career/World Builder")]
 public class CareerWorldBuilder : MonoBehaviour
@@ -18,5 +19,10 @@ public class CareerWorldBuilder : MonoBehaviour
 			instance = this;
 		}
 		TrackName = LoadingScreen.Instance.screen;
+	}
+	
+	public void Start()
+	{
+		LoadingScreen.Instance.HideNow();
 	}
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Raises clickChanged for the engine's pointer messages on this object's collider.
+/// Raises clickChanged for the engine's pointer messages on this object's collider, with the point
+/// where the pointer hits the collider (its own position when the pointer is off it).
 /// </summary>
 [AddComponentMenu("Racer/BSGUI/Clickable")]
 public class Clickable : MonoBehaviour
@@ -42,7 +43,11 @@ public class Clickable : MonoBehaviour
 	
 	void Raise(ClickedEvent type)
 	{
-		OnClick(new TouchTracker.TouchData(), transform.position, type);
+		RaycastHit hit;
+		Vector3 hitPoint = transform.position;
+		if(collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Camera.main.farClipPlane))
+			hitPoint = hit.point;
+		OnClick(new TouchTracker.TouchData(), hitPoint, type);
 	}
 	
 	protected virtual void OnClick(TouchTracker.TouchData touch, Vector3 hitPoint, ClickedEvent type)

@@ -118,7 +118,7 @@ public class Director : MonoBehaviour
 	/// <summary>
 	/// Relies on racers being sorted ascending by distance. The window starts 25 units behind
 	/// thisCar, which must be in racers. A window past the path length wraps to the start of the
-	/// list.
+	/// list, one before the start line to its end.
 	/// </summary>
 	public void FindCarsAhead(CarV3 thisCar, float distance, ref List<Racer.TrackCache> list)
 	{
@@ -130,6 +130,11 @@ public class Director : MonoBehaviour
 		thisIndex = (thisIndex > 0) ? thisIndex-1 : 0;
 		
 		float maxDistance = minDistance + distance;
+		
+		// A window that starts before the line also takes in the racers at the end of the sorted
+		// list that lie inside it, just behind this car across the line.
+		for(int i = LowerBound(minDistance + td.path.Length); minDistance < 0 && i < racers.Count; i++)
+			list.Add(racers[i]);
 
 		if(maxDistance > td.path.Length)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: animation, rendering, screen and GUI values. There is no renderer:
 // nothing is drawn, the values are kept for the scripts and the host to read.
-using System.Collections.Generic;
+using System;
 
 namespace UnityEngine
 {
@@ -29,6 +29,15 @@ namespace UnityEngine
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 
+		/// <summary>The ray from a perspective camera through a screen point (pixels, bottom left origin).</summary>
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float tan = (float)Math.Tan(fieldOfView * Math.PI / 360);
+			float x = (position.x / pixelWidth * 2 - 1) * tan * pixelWidth / pixelHeight;
+			float y = (position.y / pixelHeight * 2 - 1) * tan;
+			return new Ray(transform.position, transform.rotation * new Vector3(x, y, 1));
+		}
+
 		/// <summary>The first enabled camera of an active object tagged MainCamera.</summary>
 		public static Camera main
 		{
@@ -46,6 +55,12 @@ namespace UnityEngine
 	public class TextMesh : Component
 	{
 		public string text = string.Empty;
+	}
+
+	public static class Input
+	{
+		/// <summary>The pointer's position on the screen in pixels, bottom left origin; the host sets it.</summary>
+		public static Vector3 mousePosition { get; set; }
 	}
 
 	public static class Screen

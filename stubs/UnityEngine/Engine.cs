@@ -71,6 +71,7 @@ namespace UnityEngine
 			Screen.width = 960;
 			Screen.height = 640;
 			Screen.sleepTimeout = SleepTimeout.SystemSetting;
+			Input.mousePosition = Vector3.zero;
 			QualitySettings.currentLevel = QualityLevel.Good;
 			iPhoneSettings.generation = iPhoneGeneration.Unknown;
 			Application.platform = RuntimePlatform.LinuxPlayer;

@@ -143,9 +143,10 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
-		/// <summary>Calls the method on every script of this object; a method without a parameter is called without the value.</summary>
+		/// <summary>Calls the method on every script of this object, unless it is inactive; a method without a parameter is called without the value.</summary>
 		public void SendMessage(string methodName, object value)
 		{
+			if (!isActive) return;
 			foreach (Component c in components.ToArray())
 				Engine.Send(c, methodName, value);
 		}

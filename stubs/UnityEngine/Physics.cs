@@ -13,50 +13,31 @@ namespace UnityEngine
 		{
 			hitInfo = default(RaycastHit);
 			bool found = false;
-			Vector3 dir = direction.normalized;
 			foreach (GameObject go in Engine.ActiveObjects())
 			{
 				BoxCollider box = go.GetComponent<BoxCollider>();
-				if (!box) continue;
-				Transform t = box.transform;
-				// The ray in the box's own space; the mapping is affine, so distances along it stay the same.
-				Vector3 o = t.InverseTransformPoint(origin) - box.center;
-				Vector3 d = t.InverseTransformPoint(origin + dir) - box.center - o;
-				float near = float.NegativeInfinity, far = float.PositiveInfinity, sign = 0;
-				int axis = 0;
-				for (int i = 0; i < 3; i++)
+				if (box && box.Raycast(new Ray(origin, direction), out RaycastHit hit, distance) && (!found || hit.distance < hitInfo.distance))
 				{
-					float half = box.size[i] * 0.5f;
-					if (Math.Abs(d[i]) < 1e-8f)
-					{
-						if (o[i] < -half || o[i] > half) far = float.NegativeInfinity;
-						continue;
-					}
-					float t1 = (-half - o[i]) / d[i], t2 = (half - o[i]) / d[i];
-					if (Math.Min(t1, t2) > near)
-					{
-						near = Math.Min(t1, t2);
-						axis = i;
-						sign = t1 < t2 ? -1 : 1;
-					}
-					far = Math.Min(far, Math.Max(t1, t2));
+					hitInfo = hit;
+					found = true;
 				}
-				if (near > far || near < 0 || near > distance || (found && near >= hitInfo.distance)) continue;
-				Vector3 n = Vector3.zero;
-				n[axis] = sign;
-				hitInfo = new RaycastHit { point = origin + dir * near, normal = t.rotation * n, distance = near, collider = box };
-				found = true;
 			}
 			return found;
 		}
 	}
 
+	public struct Ray
+	{
+		public Vector3 origin;
+		public Vector3 direction;
+
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+	}
+
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
-		public Collider collider;
 	}
 
 	public enum ForceMode { VelocityChange }
@@ -82,7 +63,7 @@ namespace UnityEngine
 	{
 		PhysicMaterial instance;
 
-		public PhysicMaterial material { get { return instance ?? (instance = new PhysicMaterial()); } set { instance = value; } }
+		public PhysicMaterial material { get { return instance ?? (instance = new PhysicMaterial()); } }
 
 		/// <summary>The rigidbody on this object or the nearest parent that has one.</summary>
 		public Rigidbody attachedRigidbody
@@ -94,12 +75,45 @@ namespace UnityEngine
 				return null;
 			}
 		}
+
+		/// <summary>How far along the ray (a direction of length one) it enters this collider, or -1; only a box is tested.</summary>
+		internal virtual float Entry(Vector3 origin, Vector3 direction) { return -1; }
+
+		/// <summary>Whether the ray enters this collider within maxDistance; a ray that starts inside it misses it.</summary>
+		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			float near = Entry(ray.origin, ray.direction);
+			bool hit = near >= 0 && near <= maxDistance;
+			hitInfo = hit ? new RaycastHit { point = ray.origin + ray.direction * near, distance = near } : default(RaycastHit);
+			return hit;
+		}
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
+
+		internal override float Entry(Vector3 origin, Vector3 direction)
+		{
+			// The ray in the box's own space; the mapping is affine, so distances along it stay the same.
+			Vector3 o = transform.InverseTransformPoint(origin) - center;
+			Vector3 d = transform.InverseTransformPoint(origin + direction) - center - o;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			for (int i = 0; i < 3; i++)
+			{
+				float half = size[i] * 0.5f;
+				if (Math.Abs(d[i]) < 1e-8f)
+				{
+					if (o[i] < -half || o[i] > half) return -1;
+					continue;
+				}
+				float t1 = (-half - o[i]) / d[i], t2 = (half - o[i]) / d[i];
+				near = Math.Max(near, Math.Min(t1, t2));
+				far = Math.Min(far, Math.Max(t1, t2));
+			}
+			return near > far ? -1 : near;
+		}
 	}
 
 	/// <summary>rpm, isGrounded and groundHit are what the host's physics reports; the host sets them.</summary>

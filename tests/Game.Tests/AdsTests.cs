@@ -29,7 +29,7 @@ public class AdsTests : Scene
 	{
 		AC2 ad = VideoButton();
 		Engine.Frame(0.1f);
-		ad.gameObject.SendMessage("OnMouseUp");
+		Pointer(ad, "OnMouseUp");
 		Assert.Equal(new[] { "YOUR_ADCOLONY_ZONE_ID_2" }, AdColony.videosPlayed);
 		Assert.True(ad.ssttart.active);
 		Assert.True(GameObject.Find("item"));
@@ -39,7 +39,7 @@ public class AdsTests : Scene
 	[Fact]
 	public void NoVideoForUnconfiguredZone()
 	{
-		VideoButton().gameObject.SendMessage("OnMouseUp");
+		Pointer(VideoButton(), "OnMouseUp");
 		Assert.Empty(AdColony.videosPlayed);
 	}
 
@@ -100,8 +100,7 @@ public class AdsTests : Scene
 	{
 		GameObject go = new GameObject("store");
 		go.AddComponent<BSGUIButton>();
-		go.AddComponent<webpage>();
-		go.SendMessage("OnMouseUp");
+		Pointer(go.AddComponent<webpage>(), "OnMouseUp");
 		Assert.Single(Application.openedUrls);
 		Assert.StartsWith(Store, Application.openedUrls[0]);
 	}

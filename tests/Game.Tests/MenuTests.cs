@@ -17,7 +17,7 @@ public class MenuTests : Scene
 		return go.AddComponent<T>();
 	}
 
-	static void Release(Component c) { c.gameObject.SendMessage("OnMouseUp"); }
+	static void Release(Component c) { Pointer(c, "OnMouseUp"); }
 
 	static LoadingScreen Loading()
 	{
@@ -192,6 +192,10 @@ public class MenuTests : Scene
 		Release(b);
 		Assert.Equal("career_race", Application.loadedLevelName);
 		Assert.Equal("neon", l.screen);
+		new GameObject("world").AddComponent<CareerWorldBuilder>();
+		Assert.True(l.view.active);
+		Engine.Frame(0.1f);
+		Assert.False(l.view.active);
 	}
 
 	[Theory]
@@ -252,17 +256,29 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void SyncSensitivityFollowsSliderTwoFramesLater()
+	public void SyncSensitivityFollowsSliderDraggedByThePointer()
 	{
 		AccelerometerControls tilt = With<AccelerometerControls>();
+		MainCamera();
 		GameObject go = new GameObject("slider");
+		go.transform.position = new Vector3(0, 0, 10);
+		go.AddComponent<BoxCollider>().size = new Vector3(4, 1, 0);
 		tilt.slider = go.AddComponent<BSGUIStraightSlider>();
+		tilt.slider.start = new GameObject("start").transform;
+		tilt.slider.start.position = new Vector3(-2, 0, 10);
+		tilt.slider.end = new GameObject("end").transform;
+		tilt.slider.end.position = new Vector3(2, 0, 10);
 		go.AddComponent<SyncSensitivityFromSlider>();
-		tilt.slider.percentageAlong = 0.8f;
-		Engine.Frame(0.1f);
-		Near(0.5f, tilt.sensitivity);
-		Engine.Frame(0.1f);
-		Near(0.8f, tilt.sensitivity);
+		foreach (float along in new[] { 0.25f, 0.75f })
+		{
+			// The pointer over the slider, 10 ahead of the camera (field of view 60 on a 960 x 640 screen).
+			Input.mousePosition = new Vector3((float)(480 + 480 * (4 * along - 2) / (10 * Math.Tan(Math.PI / 6) * 1.5)), 320, 0);
+			Pointer(tilt.slider, "OnMouseDrag");
+			Pointer(tilt.slider, "OnMouseUp");
+			Engine.Frame(0.1f);
+			Engine.Frame(0.1f);
+			Near(along, tilt.sensitivity);
+		}
 	}
 
 	[Theory]
@@ -282,7 +298,7 @@ public class MenuTests : Scene
 	public void OnlyReleaseActs(string message)
 	{
 		With<MatchTracker>();
-		Button<MatchmakingOnButton>().gameObject.SendMessage(message);
+		Pointer(Button<MatchmakingOnButton>(), message);
 		Assert.Empty(GameCenterBinding.matchRequests);
 	}
 }

@@ -69,14 +69,6 @@ public class RaceTests : Scene
 
 	static void Frame() { Engine.Frame(0.25f); }
 
-	static GameObject MainCamera()
-	{
-		GameObject g = new GameObject("main");
-		g.tag = "MainCamera";
-		g.AddComponent<Camera>();
-		return g;
-	}
-
 	[Theory]
 	[InlineData(7, 7, "0001122")]
 	[InlineData(2, 3, "01")]
@@ -113,13 +105,13 @@ public class RaceTests : Scene
 	}
 
 	[Theory]
-	[InlineData(2, 250, "23")]
-	[InlineData(4, 100, "401")]
-	[InlineData(3, 100, "340")]
-	[InlineData(0, 100, "01")]
-	public void FindCarsAheadReturnsTheWindowAhead(int car, float distance, string expected)
+	[InlineData(2, 250, "23", new float[] { 20, 60, 150, 350, 390 })]
+	[InlineData(4, 100, "401", new float[] { 20, 60, 150, 350, 390 })]
+	[InlineData(0, 100, "01", new float[] { 20, 60, 150, 350, 390 })]
+	[InlineData(0, 100, "40", new float[] { 10, 100, 110, 120, 395 })]
+	public void FindCarsAheadReturnsTheWindowAhead(int car, float distance, string expected, float[] at)
 	{
-		Build(0, 20, 60, 150, 350, 390);
+		Build(0, at);
 		Frame();
 		Assert.Equal(expected, Ahead(car, distance));
 	}

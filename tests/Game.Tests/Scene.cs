@@ -19,6 +19,22 @@ public abstract class Scene : IDisposable
 		return go;
 	}
 
+	protected static GameObject MainCamera()
+	{
+		GameObject g = new GameObject("main");
+		g.tag = "MainCamera";
+		g.AddComponent<Camera>();
+		return g;
+	}
+
+	/// <summary>A pointer message, as the engine sends it: through the main camera to the object's collider, which are added when missing.</summary>
+	protected static void Pointer(Component c, string message)
+	{
+		if (!Camera.main) MainCamera();
+		if (!c.collider) c.gameObject.AddComponent<BoxCollider>();
+		c.gameObject.SendMessage(message);
+	}
+
 	protected static void Near(float expected, float actual) { Assert.Equal(expected, actual, 3); }
 
 	protected static void Near(Vector3 expected, Vector3 actual)
