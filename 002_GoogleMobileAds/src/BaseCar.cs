@@ -10,10 +10,16 @@ public abstract class BaseCar : MonoBehaviour
 	public Transform bumperCamera;
 	public Transform cameraFocus;
 	
+	float acceleration;
+	
 	/// <summary>
 	/// Throttle, from 0 to 1.
 	/// </summary>
-	public float Acceleration { get; set; }
+	public float Acceleration
+	{
+		get { return acceleration; }
+		set { acceleration = value; }
+	}
 	
 	public Vector3 Velocity
 	{

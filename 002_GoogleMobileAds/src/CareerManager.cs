@@ -30,7 +30,13 @@ public class CareerManager : MonoBehaviour
 	public List<Profile> profiles = new List<Profile>();
 	public GameObject trophyScreen;
 	
-	public int ActiveProfile { get; set; }
+	int activeProfile;
+	
+	public int ActiveProfile
+	{
+		get { return activeProfile; }
+		set { activeProfile = value; }
+	}
 	
 	public Profile this[int index]
 	{

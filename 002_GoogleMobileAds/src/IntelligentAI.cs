@@ -50,6 +50,5 @@ public class IntelligentAI : BaseAI
 		transform.position = track.PositionAtDistanceAlong(distanceAlong, ref cache);
 		Vector3 ahead = track.PositionAtDistanceAlong(distanceAlong + 1, ref cache);
 		transform.rotation = Quaternion.LookRotation(ahead - transform.position, Vector3.up);
-		car.rigidbody.velocity = transform.forward * speed;
 	}
 }

@@ -10,7 +10,8 @@ public class SingleWorldBuilder : MonoBehaviour
 	static SingleWorldBuilder instance = null;
 	public static SingleWorldBuilder Instance { get { return instance; } }
 	
-	public string TrackName { get; private set; }
+	string trackName;
+	public string TrackName { get { return trackName; } }
 	
 	public void Awake()
 	{
@@ -18,7 +19,7 @@ public class SingleWorldBuilder : MonoBehaviour
 		{
 			instance = this;
 		}
-		TrackName = LoadingScreen.Instance.screen;
+		trackName = LoadingScreen.Instance.screen;
 	}
 	
 	public void Start()

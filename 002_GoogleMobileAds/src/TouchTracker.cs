@@ -1,7 +1,5 @@
-using UnityEngine;
-
 /// <summary>
-/// Follows the touches on the screen; a TouchData is the touch that raised a click event.
+/// Holds TouchData, the touch that raised a click event; it carries no data yet.
 /// </summary>
 public class TouchTracker
 {

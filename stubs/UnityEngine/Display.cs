@@ -96,7 +96,7 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 	}
 
-	public enum QualityLevel { Fastest, Fast, Simple, Good, Beautiful, Fantastic }
+	public enum QualityLevel { Fastest, Fast, Good, Fantastic }
 
 	public static class QualitySettings
 	{

@@ -32,10 +32,9 @@ namespace UnityEngine
 		/// <summary>A new active object named after the original, at the given place; components are not copied.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			GameObject clone = new GameObject(source.name + "(Clone)");
 			clone.tag = source.tag;
-			clone.layer = source.layer;
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			return clone;
@@ -157,8 +156,8 @@ namespace UnityEngine
 		internal bool awake;
 
 		public GameObject gameObject { get; internal set; }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } }
+		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
@@ -198,17 +197,15 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public class YieldInstruction { }
+	public sealed class Coroutine { }
 
-	public sealed class Coroutine : YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public enum Space { World, Self }
+	public enum Space { Self }
 
 	public class Transform : Component
 	{
@@ -263,11 +260,7 @@ namespace UnityEngine
 
 		public void Translate(float x, float y, float z) { Translate(x, y, z, Space.Self); }
 
-		public void Translate(float x, float y, float z, Space relativeTo)
-		{
-			Vector3 v = new Vector3(x, y, z);
-			position += relativeTo == Space.Self ? rotation * v : v;
-		}
+		public void Translate(float x, float y, float z, Space relativeTo) { position += rotation * new Vector3(x, y, z); }
 
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 

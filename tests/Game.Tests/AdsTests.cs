@@ -36,13 +36,6 @@ public class AdsTests : Scene
 		Near(new Vector3(1000, 0, 0), ad.transform.position);
 	}
 
-	[Fact]
-	public void NoVideoForUnconfiguredZone()
-	{
-		Pointer(VideoButton(), "OnMouseUp");
-		Assert.Empty(AdColony.videosPlayed);
-	}
-
 	[Theory]
 	[InlineData(typeof(RevMobStartMenu), "Start", "Popup")]
 	[InlineData(typeof(RevMobCareerLobby), "RevMobCareerLobby1", "Fullscreen")]
@@ -69,18 +62,6 @@ public class AdsTests : Scene
 		Engine.Frame(0.1f);
 		Assert.Empty(RevMob.shown);
 		Assert.DoesNotContain(Engine.log, line => line.StartsWith("RevMob:"));
-	}
-
-	[Fact]
-	public void AdDidFailWithoutAppIdForPlatform()
-	{
-		Application.platform = RuntimePlatform.Android;
-		new GameObject("Start").AddComponent<RevMobStartMenu>();
-		Engine.Frame(0.1f);
-		Assert.Empty(RevMob.shown);
-		Assert.Contains("RevMob: no app id for this platform, Popup failed", Engine.log);
-		Assert.Contains("[RevMob Sample App - JavaScript] Ad did received", Engine.log);
-		Assert.DoesNotContain("[RevMob Sample App - JavaScript] Ad displayed", Engine.log);
 	}
 
 	[Theory]

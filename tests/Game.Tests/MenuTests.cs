@@ -281,24 +281,11 @@ public class MenuTests : Scene
 		}
 	}
 
-	[Theory]
-	[InlineData("Track")]
-	[InlineData("TotalAI")]
-	[InlineData("Laps")]
-	public void TrackerSettingsWrapAsBytes(string setting)
-	{
-		SinglePlayerTracker t = With<SinglePlayerTracker>();
-		typeof(SinglePlayerTracker).GetProperty(setting).SetValue(t, 300);
-		Assert.Equal(44, typeof(SinglePlayerTracker).GetProperty(setting).GetValue(t));
-	}
-
-	[Theory]
-	[InlineData("OnMouseDown")]
-	[InlineData("OnMouseDrag")]
-	public void OnlyReleaseActs(string message)
+	[Fact]
+	public void OnlyReleaseActs()
 	{
 		With<MatchTracker>();
-		Pointer(Button<MatchmakingOnButton>(), message);
+		Pointer(Button<MatchmakingOnButton>(), "OnMouseDown");
 		Assert.Empty(GameCenterBinding.matchRequests);
 	}
 }

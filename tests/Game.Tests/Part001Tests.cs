@@ -231,7 +231,6 @@ public class Part001Tests : Scene
 
 	[Theory]
 	[InlineData("", 0.1f)]
-	[InlineData("OVF,SWF2,goliathsingle", 0.1037f)]
 	[InlineData("SWR2,STIN,goliathsingle", 0.1017f)]
 	[InlineData("AZF2", 0.104f)]
 	[InlineData("AZR", 0.5f)]

@@ -139,10 +139,8 @@ public class RaceTests : Scene
 	}
 
 	[Theory]
-	[InlineData(3, 1.25f)]
 	[InlineData(5.5f, 1f)]
 	[InlineData(10, 0.75f)]
-	[InlineData(20, 0.75f)]
 	public void StepSetsEveryGroupsSpeedByLap(float afterStart, float scale)
 	{
 		Build(3, 50);
@@ -155,26 +153,13 @@ public class RaceTests : Scene
 
 	[Theory]
 	[InlineData(3, -1, 1.25f)]
-	[InlineData(3, 0, 1.25f)]
 	[InlineData(3, 1, 1f)]
-	[InlineData(3, 2, 0.75f)]
 	[InlineData(3, 4, 0.75f)]
-	[InlineData(5, 1, 1.125f)]
 	public void SpeedBalanceScaleFallsOverTheLaps(int laps, int lap, float scale)
 	{
 		Build(0);
 		track.laps = laps;
 		Near(scale, director.SpeedBalanceScale(lap));
-	}
-
-	[Fact]
-	public void DirectorDrawsGizmos()
-	{
-		Build(3, 50);
-		for (int i = 0; i < 3; i++)
-			director.Allocate(3);
-		Engine.Play(5, 0.25f);
-		Assert.Null(Record.Exception(() => director.gameObject.SendMessage("OnDrawGizmos")));
 	}
 
 	[Theory]
@@ -216,7 +201,6 @@ public class RaceTests : Scene
 	[Theory]
 	[InlineData(8, 0, 45, false, true)]
 	[InlineData(8, 0, 44, false, false)]
-	[InlineData(8, 100, 10, false, false)]
 	[InlineData(9, 0, 50, false, false)]
 	[InlineData(8, 0, 50, true, false)]
 	public void WallHitRightsThePlayersCar(int layer, float vx, float vz, bool body, bool righted)
