@@ -44,8 +44,9 @@ public class Clickable : MonoBehaviour
 	void Raise(ClickedEvent type)
 	{
 		RaycastHit hit;
+		Camera cam = Camera.main;
 		Vector3 hitPoint = transform.position;
-		if(collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Camera.main.farClipPlane))
+		if(collider.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, cam.farClipPlane))
 			hitPoint = hit.point;
 		OnClick(new TouchTracker.TouchData(), hitPoint, type);
 	}

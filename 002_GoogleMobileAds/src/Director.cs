@@ -118,7 +118,7 @@ public class Director : MonoBehaviour
 	/// <summary>
 	/// Relies on racers being sorted ascending by distance. The window starts 25 units behind
 	/// thisCar, which must be in racers. A window past the path length wraps to the start of the
-	/// list, one before the start line to its end.
+	/// list; a window that starts before the start line also takes in the end of the list.
 	/// </summary>
 	public void FindCarsAhead(CarV3 thisCar, float distance, ref List<Racer.TrackCache> list)
 	{

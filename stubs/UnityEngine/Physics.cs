@@ -13,10 +13,11 @@ namespace UnityEngine
 		{
 			hitInfo = default(RaycastHit);
 			bool found = false;
+			Ray ray = new Ray(origin, direction);
 			foreach (GameObject go in Engine.ActiveObjects())
 			{
 				BoxCollider box = go.GetComponent<BoxCollider>();
-				if (box && box.Raycast(new Ray(origin, direction), out RaycastHit hit, distance) && (!found || hit.distance < hitInfo.distance))
+				if (box && box.Raycast(ray, out RaycastHit hit, distance) && (!found || hit.distance < hitInfo.distance))
 				{
 					hitInfo = hit;
 					found = true;
