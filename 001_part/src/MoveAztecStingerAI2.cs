@@ -4,7 +4,7 @@ public class MoveAztecStingerAI2 : MonoBehaviour {
 	
 	public virtual void Start (){
 		// Sits 50 units further back than MoveAztecStingerAI1.
-		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING") != null)
+		if(GameObject.Find("career1") && GameObject.FindGameObjectsWithTag("STING").Length > 0)
 		
 		transform.Translate(0,0,-200);	
 		

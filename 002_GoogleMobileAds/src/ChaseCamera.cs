@@ -36,7 +36,7 @@ public class ChaseCamera : BaseCamera
 		
 		// Below half the curve's minimum x, the velocity direction is unreliable, so the car's
 		// forward direction is used.
-		Vector3 dir = Mathf.Abs(car.SpeedForwards) > targetDistance.xAxis.min * 0.5f ? car.Velocity.normalized : car.transform.forward;
+		Vector3 dir = Mathf.Abs(car.SpeedForwards * 2.2369363f) > targetDistance.xAxis.min * 0.5f ? car.Velocity.normalized : car.transform.forward;
 		
 		dir *= dist;
 		

@@ -270,12 +270,13 @@ public class Director : MonoBehaviour
 
 
 	/// <summary>
-	/// With 3 laps and deviation 0.25 the scale is 1.25, 1.0, 0.75 for laps 0, 1, 2.
+	/// With 3 laps and deviation 0.25 the scale is 1.25, 1.0, 0.75 for laps 0, 1, 2; a single lap
+	/// keeps the first lap's 1.25.
 	/// </summary>
 	public float SpeedBalanceScale(int lap)
 	{
 		lap = Mathf.Clamp(lap, 0, TrackData.Instance.laps-1);
-		float per = (2.0f * speedScaleMaxDeviation) / (TrackData.Instance.laps-1);
+		float per = (TrackData.Instance.laps > 1) ? (2.0f * speedScaleMaxDeviation) / (TrackData.Instance.laps-1) : 0;
 		return 1.0f + speedScaleMaxDeviation - (lap * per);
 	}
 

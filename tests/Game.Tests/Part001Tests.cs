@@ -97,6 +97,7 @@ public class Part001Tests : Scene
 	{
 		Marks("career1,dukes,MovePositionHudBack");
 		Transform a = With(typeof(AztecForwardsMoveCarMed)), s1 = With(typeof(MoveAztecStingerAI1)), s2 = With(typeof(MoveAztecStingerAI2));
+		s1.gameObject.tag = "STING";
 		Transform p = With(typeof(MovePauseResetIf15AI)), h = With(typeof(MovePositionIf15AI));
 		Near(-65, p.position.x);
 		Near(-20, h.position.x);

@@ -155,6 +155,7 @@ public class RaceTests : Scene
 	[InlineData(3, -1, 1.25f)]
 	[InlineData(3, 1, 1f)]
 	[InlineData(3, 4, 0.75f)]
+	[InlineData(1, 0, 1.25f)]
 	public void SpeedBalanceScaleFallsOverTheLaps(int laps, int lap, float scale)
 	{
 		Build(0);
