@@ -1,7 +1,7 @@
 // The start: does the host's part, as the Unity engine would when it loads the game's scenes. It
 // builds the menu scene, presses quick play, builds the race scene of the level that loads, plays
 // twenty seconds of frames while driving the player's car round the track, and prints what the
-// game's scripts did. Every game class here comes from the part folders.
+// game's scripts did. Every game class here comes from src.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class Part001Tests : Scene
+public class CarAndTrackTests : Scene
 {
 	static void Marks(string names)
 	{
