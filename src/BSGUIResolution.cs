@@ -8,18 +8,18 @@ public class NonUniformScale : MonoBehaviour
 	public void Start()
 	{
 		
-		float h = (Camera.main.pixelWidth);
-		float w = (Camera.main.pixelHeight);
+		float longSide = Camera.main.pixelWidth;
+		float shortSide = Camera.main.pixelHeight;
 		
 		// The long screen side is divided by the short side, so the aspect is the same in portrait
 		// and landscape; the values read from the camera just above are overwritten.
-		h = Mathf.Max(Screen.width, Screen.height);
-		w = Mathf.Min(Screen.width, Screen.height);
+		longSide = Mathf.Max(Screen.width, Screen.height);
+		shortSide = Mathf.Min(Screen.width, Screen.height);
 		
-		float aspect = h / w;
+		float aspect = longSide / shortSide;
 		
 		float m = TargetResolution.Resolution.y * aspect;
-		// e.g. a 1.5 aspect with a 640x960 target gives 960 / 640 + 0.19 = 1.69.
+		// e.g. a 1.5 aspect with the 960x640 target gives 640 * 1.5 / 960 + 0.19 = 1.19.
 		float n = m / TargetResolution.Resolution.x + 0.19f;
 		
 		Vector3 s = transform.localScale;
@@ -37,8 +37,8 @@ public class RepositionHorizontally : MonoBehaviour
 {
 	public void Start()
 	{
-		float resolution = (float)Screen.width / (float)Screen.height;
-		float sampleResolution = TargetResolution.Resolution.y * resolution;
+		float aspect = (float)Screen.width / Screen.height;
+		float sampleResolution = TargetResolution.Resolution.y * aspect;
 		float multiplier = sampleResolution / TargetResolution.Resolution.x + 0.155f;
 		
 		float center = TargetResolution.Resolution.x * 0.5f;
@@ -56,10 +56,10 @@ public class UniformScale : MonoBehaviour
 {
 	public void Start()
 	{
-		float resolution = (float)Screen.width / (float)Screen.height;
-		float targetRes = TargetResolution.AspectRatio;
+		float aspect = (float)Screen.width / Screen.height;
+		float targetAspect = TargetResolution.AspectRatio;
 		// The scale is 1 when the screen aspect equals the target aspect.
-		float scale = resolution / targetRes;
+		float scale = aspect / targetAspect;
 		transform.localScale = Vector3.one * scale;
 	}
 }

@@ -49,11 +49,11 @@ public class PlatformSpecificDrawDistance : MonoBehaviour
 		// -500 marks no match; any real entry must be above zero to be used.
 		float drawDistance = -500f;
 		// 850 is used if the lookup has no Unknown entry; the last Unknown entry overrides it.
-		float sizedidding = 850;
+		float unknownDrawDistance = 850;
 		foreach(var p in lookup)
 		{
 			if(p.generation == iPhoneGeneration.Unknown)
-				sizedidding = p.drawDistance;
+				unknownDrawDistance = p.drawDistance;
 			
 			// If several entries match, the last one wins.
 			if(p.generation == iPhoneSettings.generation)
@@ -81,10 +81,10 @@ public class PlatformSpecificDrawDistance : MonoBehaviour
 		{
 			if(deviceInform != null)
 			{
-				deviceInform.text = "unknown generation , draw distance defaulting to higher end : " + sizedidding;
+				deviceInform.text = "unknown generation , draw distance defaulting to higher end : " + unknownDrawDistance;
 			}
-			Debug.Log("unknown generation , draw distance defaulting to higher end : " + sizedidding );
-			camera.farClipPlane = sizedidding;
+			Debug.Log("unknown generation , draw distance defaulting to higher end : " + unknownDrawDistance );
+			camera.farClipPlane = unknownDrawDistance;
 			scenaryCamera.nearClipPlane = camera.farClipPlane;
 		}			
 	}
