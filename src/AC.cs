@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System;
 [Serializable]
 public class AC : UnityEngine.MonoBehaviour
@@ -7,7 +6,7 @@ public class AC : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // Configures once with two zones, then plays a video from the first zone.
-        AdColony.Configure("1.0", "YOUR_ADCOLONY_APP_ID", new List<string>() { "YOUR_ADCOLONY_ZONE_ID_1", "YOUR_ADCOLONY_ZONE_ID_2" }.ToArray());
+        AdColony.Configure("1.0", "YOUR_ADCOLONY_APP_ID", new string[] { "YOUR_ADCOLONY_ZONE_ID_1", "YOUR_ADCOLONY_ZONE_ID_2" });
         if (this.gameObject.active)
             AdColony.ShowVideoAd("YOUR_ADCOLONY_ZONE_ID_1");
     }

@@ -369,7 +369,7 @@ public class QuickPlayOnButtonAction : MonoBehaviour
 		
 		// Random.Range with int arguments excludes the upper bound, so any entry of trackIds can
 		// be picked; the array must not be empty.
-		SinglePlayerTracker.Instance.Track = (trackIds[UnityEngine.Random.Range(0, trackIds.Length)]);
+		SinglePlayerTracker.Instance.Track = trackIds[UnityEngine.Random.Range(0, trackIds.Length)];
 		SinglePlayerTracker.Instance.playerCarId = 0;
 		// Laps and the track name are indexed by the track id itself, not by its slot in trackIds,
 		// so both arrays need an entry at every id used.

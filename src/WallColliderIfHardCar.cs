@@ -10,8 +10,8 @@ public virtual IEnumerator  Start (){
 	
 	if(GameObject.Find("dukes") != null) 
 			{
-			(collider.material.dynamicFriction) = 0.9f;
-			(collider.material.staticFriction) = 1.2f;
+			collider.material.dynamicFriction = 0.9f;
+			collider.material.staticFriction = 1.2f;
 			}
 			
 	else
