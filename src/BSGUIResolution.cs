@@ -18,15 +18,15 @@ public class NonUniformScale : MonoBehaviour
 		
 		float aspect = longSide / shortSide;
 		
-		float m = TargetResolution.Resolution.y * aspect;
+		float sampleResolution = TargetResolution.Resolution.y * aspect;
 		// e.g. a 1.5 aspect with the 960x640 target gives 640 * 1.5 / 960 + 0.19 = 1.19.
-		float n = m / TargetResolution.Resolution.x + 0.19f;
+		float multiplier = sampleResolution / TargetResolution.Resolution.x + 0.19f;
 		
 		Vector3 s = transform.localScale;
 		
 		// axisScale.x blends between the original x scale (0) and the computed one (1); y is left
 		// unchanged.
-		s.x = Mathf.Lerp(s.x, n, axisScale.x);
+		s.x = Mathf.Lerp(s.x, multiplier, axisScale.x);
 		
 		transform.localScale = s;
 	}
